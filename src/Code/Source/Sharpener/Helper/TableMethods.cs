@@ -5,7 +5,7 @@ namespace Sharpener.Helper
 {
     public static class TableMethods
     {
-        public static string GetTablePrimaryKeyDescriptor(Table table)
+        public static string GetTablePrimaryKeyDescriptor(this Table table)
         {
             Column column = new Column();
             //Get the name column first
