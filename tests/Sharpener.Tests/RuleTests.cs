@@ -32,6 +32,17 @@ namespace Sharpener.Tests
         }
 
         [Fact]
+        public void SingularAndPluralNames()
+        {
+            Assert.Equal("Order", "Orders".ToSingular());
+            Assert.Equal("Order", "Order".ToSingular());
+            Assert.Equal("Customers", "Customer".ToPlural());
+            Assert.Equal("Customers", "Customers".ToPlural());
+            Assert.Equal("Person", "People".ToSingular());
+            Assert.Equal("Children", "Child".ToPlural());
+        }
+
+        [Fact]
         public void PrimaryKeyDescriptorPrefersNameThenDescriptionThenTheirEndings()
         {
             Assert.Equal("Name", Describe("Code", "Description", "Name"));
