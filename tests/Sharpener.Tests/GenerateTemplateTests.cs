@@ -66,6 +66,8 @@ namespace Sharpener.Tests
             var controller = this.Read("Shop.Web.Mvc/Controllers/OrdersController.cs");
             Assert.Contains("Customer = (from x in customersQuery.GetCustomers() select new SelectListItem { Value = x.CustomerId.ToString(), Text = x.Name }).ToList(),", controller);
             Assert.Contains("Text = x.Description }", controller);
+            Assert.Contains("viewModel.Shipped" + Environment.NewLine + "\t\t\t\t\t\t\t\t);", controller);
+            Assert.Contains("\u00A0shipped" + Environment.NewLine + "\t\t\t)", this.Read("Shop.Tasks/Commands/Orders/SaveOrUpdateOrderCommand.cs"));
             var ordersView = this.Read("Shop.Web.Mvc/Views/Orders/Index.cshtml");
             Assert.Contains("c.ForeignKey(x => x.CustomerId, Model.Customer, \"Value\", \"Text\");", ordersView);
             Assert.Contains("c.ForeignKey(x => x.ProductId, Model.Product, \"Value\", \"Text\");", ordersView);

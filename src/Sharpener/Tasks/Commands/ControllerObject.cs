@@ -169,7 +169,7 @@ namespace Sharpener.Tasks.Commands
                 stringBuilder.AppendLine(@"								viewModel." + column.Name + @",");
             }
 
-            stringBuilder.Remove(stringBuilder.ToString().Length - 3, 1);
+            stringBuilder.Remove(stringBuilder.ToString().Length - Environment.NewLine.Length - 1, 1);
 
             stringBuilder.AppendLine(@"								);");
             stringBuilder.AppendLine();

@@ -120,7 +120,7 @@ namespace Sharpener.Tasks.Commands
                 else
                     sb.AppendLine("\t\t\t" + column.DataType + "\u00A0" + column.Name.ToVariableCase() + ",");
             }
-            sb.Remove(sb.ToString().Length - 3, 1);
+            sb.Remove(sb.ToString().Length - Environment.NewLine.Length - 1, 1);
             sb.Append("\t\t\t)");
             sb.AppendLine();
             sb.AppendLine("\t\t{");
