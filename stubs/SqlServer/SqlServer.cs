@@ -52,8 +52,7 @@ namespace SqlServer
             {
                 while (true)
                 {
-                    var type = 0;
-                    var message = this.ReadMessage(ref type);
+                    var message = this.ReadMessage(out var type);
 
                     if (type == 0x12)
                     {
@@ -84,7 +83,7 @@ namespace SqlServer
             }
         }
 
-        private byte[] ReadMessage(ref int type)
+        private byte[] ReadMessage(out int type)
         {
             var message = new MemoryStream();
             var header = new byte[8];
@@ -104,17 +103,16 @@ namespace SqlServer
         private void Send(byte[] message)
         {
             byte packetId = 1;
-            for (var offset = 0; offset < message.Length || offset == 0; offset += 4088)
+            var offset = 0;
+            do
             {
                 var length = Math.Min(4088, message.Length - offset);
-                var last = offset + length >= message.Length;
+                var last = offset + length == message.Length;
                 this.stream.Write(new byte[] { 0x04, (byte)(last ? 0x01 : 0x00), (byte)((length + 8) >> 8), (byte)(length + 8), 0, 0, packetId++, 0 });
                 this.stream.Write(message, offset, length);
-                if (last)
-                {
-                    break;
-                }
+                offset += length;
             }
+            while (offset < message.Length);
         }
 
         private static string LoginString(byte[] message, int index)
@@ -162,11 +160,10 @@ namespace SqlServer
             }
 
             this.connectionString = builder.ConnectionString;
-            var program = Encoding.Unicode.GetBytes("SqlServer");
             tokens.Writer.Write((byte)0xAD);
-            tokens.Writer.Write((ushort)(10 + program.Length));
-            tokens.Writer.Write(new byte[] { 0x01, 0x74, 0x00, 0x00, 0x04, (byte)(program.Length / 2) });
-            tokens.Writer.Write(program);
+            tokens.Writer.Write((ushort)(10 + 2 * Tokens.ServerName.Length));
+            tokens.Writer.Write(new byte[] { 0x01, 0x74, 0x00, 0x00, 0x04 });
+            tokens.Name(Tokens.ServerName);
             tokens.Writer.Write(new byte[] { 15, 0, 0x07, 0xD0 });
             tokens.Writer.Write(new byte[] { 0xE3, 8, 0, 0x07, 5 });
             tokens.Writer.Write(Collation);
@@ -260,6 +257,8 @@ namespace SqlServer
 
     public class Tokens
     {
+        public const string ServerName = "SqlServer";
+
         private readonly MemoryStream buffer = new MemoryStream();
 
         public Tokens()
@@ -297,15 +296,14 @@ namespace SqlServer
         public void Error(int number, byte severity, string message)
         {
             var text = Encoding.Unicode.GetBytes(message);
-            var server = Encoding.Unicode.GetBytes("SqlServer");
             this.Writer.Write((byte)0xAA);
-            this.Writer.Write((ushort)(4 + 1 + 1 + 2 + text.Length + 1 + server.Length + 1 + 4));
+            this.Writer.Write((ushort)(4 + 1 + 1 + 2 + text.Length + 1 + 2 * ServerName.Length + 1 + 4));
             this.Writer.Write(number);
             this.Writer.Write((byte)1);
             this.Writer.Write(severity);
             this.Writer.Write((ushort)(text.Length / 2));
             this.Writer.Write(text);
-            this.Name("SqlServer");
+            this.Name(ServerName);
             this.Writer.Write((byte)0);
             this.Writer.Write(0);
         }
