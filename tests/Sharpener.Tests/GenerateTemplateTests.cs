@@ -79,7 +79,8 @@ namespace Sharpener.Tests
         {
             new GenerateTemplate(this.connection, "Shop", this.target).Start(false);
 
-            this.AssertGenerated(33, "Customers", "Customer", "Orders", "Order", "Products", "Product");
+            this.AssertGenerated(44, "Customers", "Customer", "Employees", "Employee", "Orders", "Order", "Products", "Product");
+            Assert.Contains("Manager = (from x in employeesQuery.GetEmployees() select new SelectListItem { Value = x.EmployeeId.ToString(), Text = x.FullName }).ToList(),", this.Read("Shop.Web.Mvc/Controllers/EmployeesController.cs"));
         }
 
         [Fact]

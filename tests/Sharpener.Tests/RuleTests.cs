@@ -16,6 +16,8 @@ namespace Sharpener.Tests
             Assert.Equal("DateTime", TypeConvert.ToDotNet("date"));
             Assert.Equal("decimal", TypeConvert.ToDotNet("money"));
             Assert.Equal("Guid", TypeConvert.ToDotNet("uniqueidentifier"));
+            Assert.Equal("float", TypeConvert.ToDotNet("real"));
+            Assert.Equal("string", TypeConvert.ToDotNet("xml"));
             Assert.Equal("string", TypeConvert.ToDotNet("geography"));
         }
 
@@ -49,6 +51,7 @@ namespace Sharpener.Tests
             Assert.Equal("Description", Describe("Code", "ShortName", "Description"));
             Assert.Equal("ShortName", Describe("Code", "LongDescription", "ShortName"));
             Assert.Equal("LongDescription", Describe("Code", "LongDescription"));
+            Assert.Equal("FullName", Describe("Id", "FullName"));
             Assert.Equal("Name", Describe("Code", "Price"));
         }
 

@@ -22,9 +22,13 @@ namespace Sharpener.Queries
         PluralizationService pluralizationService = PluralizationService.CreateService(
                                         CultureInfo.CurrentCulture);
 
+        //The columns of a referring table leave their own referring tables unread,
+        //so that tables which refer to themselves or to each other end
+        public bool ForReferringTable { get; set; }
+
         public IList<Column> GetBy(Table table)
         {
-            SqlConnection cn = new SqlConnection(databaseConnectionString);
+            using SqlConnection cn = new SqlConnection(databaseConnectionString);
 
             List<Column> columnCollection = new List<Column>();
 
@@ -69,7 +73,7 @@ namespace Sharpener.Queries
 
             // Execute command
             // fetch result using DateReader
-            SqlDataReader myreader = sCommand.ExecuteReader();
+            using SqlDataReader myreader = sCommand.ExecuteReader();
 
             while (myreader.Read())
             {
@@ -88,7 +92,8 @@ namespace Sharpener.Queries
                 column.ConstraintType = myreader[3].ToString();
 
                 DatabaseTable databaseTable = new DatabaseTable(databaseConnectionString);
-                column.ReferringTable = databaseTable.Get(myreader[4].ToString());
+                if (!this.ForReferringTable)
+                    column.ReferringTable = databaseTable.Get(myreader[4].ToString());
 
                 columnCollection.Add(column);
             }

@@ -29,7 +29,7 @@ namespace Sharpener.Queries
 
         public IList<Table> GetAll()
         {
-            SqlConnection cn = new SqlConnection(DatabaseConnectionString);
+            using SqlConnection cn = new SqlConnection(DatabaseConnectionString);
 
             List<Table> tableCollection = new List<Table>();
 
@@ -38,7 +38,7 @@ namespace Sharpener.Queries
             SqlCommand sCommand = new
             SqlCommand("SELECT TABLE_NAME from INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE = 'BASE TABLE' and TABLE_NAME <> 'sysdiagrams' ORDER BY TABLE_NAME", cn);
 
-            SqlDataReader myreader = sCommand.ExecuteReader();
+            using SqlDataReader myreader = sCommand.ExecuteReader();
 
             while (myreader.Read())
             {
@@ -71,7 +71,7 @@ namespace Sharpener.Queries
 
         public IList<Table> GetByTableNames(string[] tableNames)
         {
-            SqlConnection cn = new SqlConnection(DatabaseConnectionString);
+            using SqlConnection cn = new SqlConnection(DatabaseConnectionString);
 
             List<Table> tableCollection = new List<Table>();
 
@@ -98,7 +98,7 @@ namespace Sharpener.Queries
 
             // Execute command
             // fetch result using DateReader
-            SqlDataReader myreader = sCommand.ExecuteReader();
+            using SqlDataReader myreader = sCommand.ExecuteReader();
 
             while (myreader.Read())
             {
@@ -131,7 +131,7 @@ namespace Sharpener.Queries
 
         public Table Get(string tableName)
         {
-            SqlConnection cn = new SqlConnection(DatabaseConnectionString);
+            using SqlConnection cn = new SqlConnection(DatabaseConnectionString);
 
             //Open the connection           
             cn.Open();
@@ -142,7 +142,7 @@ namespace Sharpener.Queries
 
             // Execute command
             // fetch result using DateReader
-            SqlDataReader myreader = sCommand.ExecuteReader();
+            using SqlDataReader myreader = sCommand.ExecuteReader();
 
             Table table = new Table();
             while (myreader.Read())
@@ -161,6 +161,7 @@ namespace Sharpener.Queries
                     singularizeTableName = myreader[0].ToString();
                 }
                 databaseColumn.databaseConnectionString = DatabaseConnectionString;
+                databaseColumn.ForReferringTable = true;
 
                 table.Name = tableName;
                 table.Columns = databaseColumn.GetBy(table);

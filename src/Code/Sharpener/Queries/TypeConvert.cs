@@ -40,7 +40,7 @@ namespace Sharpener.Queries
             if (sqlDataType == "nvarchar")
                 typeName = "string";
             if (sqlDataType == "real")
-                typeName = "single";
+                typeName = "float";
             if (sqlDataType == "rowversion")
                 typeName = "byte[]";
             if (sqlDataType == "smalldatetime")
@@ -66,7 +66,7 @@ namespace Sharpener.Queries
             if (sqlDataType == "varchar")
                 typeName = "string";
             if (sqlDataType == "xml")
-                typeName = "Xml";
+                typeName = "string";
             return typeName;
         }
     }

@@ -85,7 +85,7 @@ namespace Sharpener.Helper
 
         public static bool IsName(this string s)
         {
-            if (s.Substring(s.Length - 4, 4) == "Name")
+            if (s.EndsWith("Name", StringComparison.Ordinal))
             {
                 return true;
             }
