@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Text;
-using System.Windows.Forms;
 using Sharpener.Domain;
 using Sharpener.Helper;
-using Sharpener.Properties;
 
 namespace Sharpener.Tasks.Commands
 {

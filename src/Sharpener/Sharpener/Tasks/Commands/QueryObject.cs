@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Text;
-using System.Windows.Forms;
 using Sharpener.Domain;
 using Sharpener.Helper;
-using Sharpener.Properties;
 
 namespace Sharpener.Tasks.Commands
 {
