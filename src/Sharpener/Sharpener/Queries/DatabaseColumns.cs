@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using Sharpener.Domain;
-using System.Data.Entity.Design.PluralizationServices;
-using System.Globalization;
 using Sharpener.Helper;
 
 namespace Sharpener.Queries
@@ -18,9 +16,6 @@ namespace Sharpener.Queries
             get { return _databaseConnectionString; }
             set { _databaseConnectionString = value; }
         }
-
-        PluralizationService pluralizationService = PluralizationService.CreateService(
-                                        CultureInfo.CurrentCulture);
 
         //The columns of a referring table leave their own referring tables unread,
         //so that tables which refer to themselves or to each other end

@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using Sharpener.Domain;
-using System.Data.Entity.Design.PluralizationServices;
-using System.Globalization;
 
 namespace Sharpener.Queries
 {
@@ -23,9 +21,6 @@ namespace Sharpener.Queries
             get { return _databaseConnectionString; }
             set { _databaseConnectionString = value; }
         }
-
-        PluralizationService pluralizationService = PluralizationService.CreateService(
-                                                        CultureInfo.CurrentCulture);
 
         public IList<Table> GetAll()
         {
@@ -45,18 +40,6 @@ namespace Sharpener.Queries
                 Table table = new Table();
                 DatabaseColumns databaseColumn = new DatabaseColumns();
                 string tableName = myreader[0].ToString();
-
-                //Get the singular name of the database table
-                //by using the pluralization services
-                string singularizeTableName = string.Empty;
-                if (pluralizationService.IsPlural(myreader[0].ToString()))
-                {
-                    singularizeTableName = pluralizationService.Singularize(myreader[0].ToString());
-                }
-                else
-                {
-                    singularizeTableName = myreader[0].ToString();
-                }
 
                 databaseColumn.databaseConnectionString = DatabaseConnectionString;
 
@@ -106,18 +89,6 @@ namespace Sharpener.Queries
                 DatabaseColumns databaseColumn = new DatabaseColumns();
                 string tableName = myreader[0].ToString();
 
-                //Get the singular name of the database table
-                //by using the pluralization services
-                string singularizeTableName = string.Empty;
-                if (pluralizationService.IsPlural(myreader[0].ToString()))
-                {
-                    singularizeTableName = pluralizationService.Singularize(myreader[0].ToString());
-                }
-                else
-                {
-                    singularizeTableName = myreader[0].ToString();
-                }
-
                 databaseColumn.databaseConnectionString = DatabaseConnectionString;
 
                 table.Name = tableName;
@@ -148,18 +119,6 @@ namespace Sharpener.Queries
             while (myreader.Read())
             {
                 DatabaseColumns databaseColumn = new DatabaseColumns();
-                
-                //Get the singular name of the database table
-                //by using the pluralization services
-                string singularizeTableName = string.Empty;
-                if (pluralizationService.IsPlural(myreader[0].ToString()))
-                {
-                    singularizeTableName = pluralizationService.Singularize(myreader[0].ToString());
-                }
-                else
-                {
-                    singularizeTableName = myreader[0].ToString();
-                }
                 databaseColumn.databaseConnectionString = DatabaseConnectionString;
                 databaseColumn.ForReferringTable = true;
 
