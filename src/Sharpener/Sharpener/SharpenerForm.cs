@@ -18,7 +18,7 @@ namespace Sharpener
                 var target = folderBrowserDialog1.SelectedPath;
                 var tables = this.txtTables.Text.Split(new char[] { ',', ';' });
 
-                var GenerateTemplate = new GenerateTemplate(this.txtDatabaseConnectionString.Text.Trim(), this.txtProjectNamespace.Text.Trim(), target.ToString());
+                var GenerateTemplate = new GenerateTemplate(this.txtDatabaseConnectionString.Text.Trim(), this.txtProjectNamespace.Text.Trim(), target);
 
                 if (this.rdoSelect.Checked)
                 {

@@ -7,7 +7,7 @@ namespace Sharpener.Helper
     {
         public static string GetTablePrimaryKeyDescriptor(this Table table)
         {
-            Column column = new Column();
+            Column column;
             //Get the name column first
             column = table.Columns.Where(x => x.Name == "Name").FirstOrDefault();
             if (column != null)

@@ -136,7 +136,7 @@ namespace Sharpener.Tasks.Commands
                 }
                 if (column.ConstraintType == string.Empty)
                 {
-                    content.AppendLine("\t\t\t" + this.databaseTable.Name.ToSingular().ToVariableCase() + "." + column.Name + " = command.".ToString() + column.Name + ";");
+                    content.AppendLine("\t\t\t" + this.databaseTable.Name.ToSingular().ToVariableCase() + "." + column.Name + " = command." + column.Name + ";");
                 }
             }
             content.AppendLine();
