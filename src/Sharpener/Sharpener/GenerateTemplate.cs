@@ -37,18 +37,18 @@ namespace Sharpener
 
         public void Start(bool includeSiteMap)
         {
-            var DatabaseTable = new DatabaseTable(this.databaseConnectionString);
+            var databaseTable = new DatabaseTable(this.databaseConnectionString);
 
-            var databaseTables = DatabaseTable.GetAll();
+            var databaseTables = databaseTable.GetAll();
 
             GenerateFiles(databaseTables, includeSiteMap);
         }
 
         public void Start(string[] tableNames, bool includeSiteMap)
         {
-            var DatabaseTable = new DatabaseTable(this.databaseConnectionString);
+            var databaseTable = new DatabaseTable(this.databaseConnectionString);
 
-            var databaseTables = DatabaseTable.GetByTableNames(tableNames);
+            var databaseTables = databaseTable.GetByTableNames(tableNames);
 
             GenerateFiles(databaseTables, includeSiteMap);
         }
@@ -58,39 +58,39 @@ namespace Sharpener
             foreach (var table in tables)
             {
                 // Domain
-                var DomainObject = new DomainObject(table, this.projectNamespace, this.targetLocation);
-                DomainObject.Generate();
+                var domainObject = new DomainObject(table, this.projectNamespace, this.targetLocation);
+                domainObject.Generate();
 
                 // Controller
-                var ControllerObject = new ControllerObject(table, this.projectNamespace, this.targetLocation);
-                ControllerObject.Generate();
+                var controllerObject = new ControllerObject(table, this.projectNamespace, this.targetLocation);
+                controllerObject.Generate();
 
                 // Query
-                var QueryObject = new QueryObject(table, this.projectNamespace, this.targetLocation);
-                QueryObject.Generate();
+                var queryObject = new QueryObject(table, this.projectNamespace, this.targetLocation);
+                queryObject.Generate();
 
                 // View Models
-                var ViewModelObject = new ViewModelObject(table, this.projectNamespace, this.targetLocation);
-                ViewModelObject.Generate();
+                var viewModelObject = new ViewModelObject(table, this.projectNamespace, this.targetLocation);
+                viewModelObject.Generate();
                 
                 // Views
-                var ViewObject = new ViewObject(table, this.projectNamespace, this.targetLocation);
-                ViewObject.Generate();
+                var viewObject = new ViewObject(table, this.projectNamespace, this.targetLocation);
+                viewObject.Generate();
 
                 // Command
-                var CommandObject = new CommandObject(table, this.projectNamespace, this.targetLocation);
-                CommandObject.Generate();
+                var commandObject = new CommandObject(table, this.projectNamespace, this.targetLocation);
+                commandObject.Generate();
 
                 // Command Handler
-                var CommandHandlerObject = new CommandHandlerObject(table, this.projectNamespace, this.targetLocation);
-                CommandHandlerObject.Generate();
+                var commandHandlerObject = new CommandHandlerObject(table, this.projectNamespace, this.targetLocation);
+                commandHandlerObject.Generate();
             }
 
             // SiteMap
             if (includeSiteMap)
             {
-                var SiteMapObject = new SiteMapObject(tables, this.projectNamespace, this.targetLocation);
-                SiteMapObject.Generate();
+                var siteMapObject = new SiteMapObject(tables, this.projectNamespace, this.targetLocation);
+                siteMapObject.Generate();
             }
         }
     }

@@ -18,15 +18,15 @@ namespace Sharpener
                 var target = folderBrowserDialog1.SelectedPath;
                 var tables = this.txtTables.Text.Split(new char[] { ',', ';' });
 
-                var GenerateTemplate = new GenerateTemplate(this.txtDatabaseConnectionString.Text.Trim(), this.txtProjectNamespace.Text.Trim(), target);
+                var generateTemplate = new GenerateTemplate(this.txtDatabaseConnectionString.Text.Trim(), this.txtProjectNamespace.Text.Trim(), target);
 
                 if (this.rdoSelect.Checked)
                 {
-                    GenerateTemplate.Start(tables, this.chkGenerateSiteMap.Checked);
+                    generateTemplate.Start(tables, this.chkGenerateSiteMap.Checked);
                 }
                 else
                 {
-                    GenerateTemplate.Start(this.chkGenerateSiteMap.Checked);
+                    generateTemplate.Start(this.chkGenerateSiteMap.Checked);
                 }
 
                 MessageBox.Show("Finished Generating your Codes!");
@@ -61,7 +61,7 @@ namespace Sharpener
             this.ValidateEntries();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void SharpenerForm_Load(object sender, EventArgs e)
         {
             this.rdoSelect.Checked = true;
             this.ValidateEntries();

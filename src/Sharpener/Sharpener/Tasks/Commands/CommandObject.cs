@@ -39,26 +39,26 @@ namespace Sharpener.Tasks.Commands
             //Files to gererate
             //Delete Command File
             //SaveOrUpdate File
-            string fileName = "Delete" + this.databaseTable.Name.ToSingular() + "Command.cs";
-            string fileName2 = "SaveOrUpdate" + this.databaseTable.Name.ToSingular() + "Command.cs";
+            string deleteFileName = "Delete" + this.databaseTable.Name.ToSingular() + "Command.cs";
+            string saveUpdateFileName = "SaveOrUpdate" + this.databaseTable.Name.ToSingular() + "Command.cs";
 
 
             //Builds the content of the Delete Command file
-            string fileContent = BuildDeleteCommandContent().ToString();
+            string deleteContent = BuildDeleteCommandContent().ToString();
             //Builds the content of the SaveOrUpdate Command file
-            string fileContent2 = BuildSaveUpdateCommandContent().ToString();
+            string saveUpdateContent = BuildSaveUpdateCommandContent().ToString();
 
             
             LocalDirectory.Setup(directory);
 
             //Create the file if it doesn't exist at the target location.
-            LocalFile.Setup(Path.Combine(directory, fileName));
-            LocalFile.Setup(Path.Combine(directory, fileName2));
+            LocalFile.Setup(Path.Combine(directory, deleteFileName));
+            LocalFile.Setup(Path.Combine(directory, saveUpdateFileName));
 
 
             //Generate the new Command entity file 
-            File.WriteAllText(Path.Combine(directory, fileName), fileContent, Encoding.UTF8);
-            File.WriteAllText(Path.Combine(directory, fileName2), fileContent2, Encoding.UTF8);
+            File.WriteAllText(Path.Combine(directory, deleteFileName), deleteContent, Encoding.UTF8);
+            File.WriteAllText(Path.Combine(directory, saveUpdateFileName), saveUpdateContent, Encoding.UTF8);
         }
 
         private StringBuilder BuildDeleteCommandContent()
